@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+public class clickMe_level : MonoBehaviour {
+	public string level;
+	void OnMouseUp()
+	{
+		// Only levels whose PlayerPrefs value is 1 can be opened.
+		if (PlayerPrefs.GetInt (level.ToString()) == 1) {
+			Invoke("ChangeLevel",0f);
+		}
+	}
+	void ChangeLevel() {
+		Application.LoadLevel (level);
+	}
+}
