@@ -87,21 +87,14 @@ public static class Level
 		fire.fireRate = 0.5f;
 		fire.fireSpread = 5;
 		fire.fireSpeed = 300;
-		fire.whiteSporeMaterial = Placeholder("White spore");
-		fire.greySporeMaterial = Placeholder("Grey spore");
-		fire.greenSporeMaterial = Placeholder("Green spore");
-		fire.orangeSporeMaterial = Placeholder("Orange spore");
-		fire.yellowSporeMaterial = Placeholder("Yellow spore");
-		fire.blackSporeMaterial = Placeholder("Black spore");
-
 		var cilia = cell.GetComponent<ciliaManager>();
 		cilia.cilia = Cilia();
-		cilia.white = Placeholder("White cilia");
-		cilia.grey = Placeholder("Grey cilia");
-		cilia.green = Placeholder("Green cilia");
-		cilia.orange = Placeholder("Orange cilia");
-		cilia.yellow = Placeholder("Yellow cilia");
-		cilia.black = Placeholder("Black cilia");
+		// One spore and one cilia material a colour, set by field name as the inspector does.
+		foreach (string colour in Tags)
+		{
+			typeof(Fire).GetField(colour.ToLower() + "SporeMaterial").SetValue(fire, Placeholder(colour + " spore"));
+			typeof(ciliaManager).GetField(colour.ToLower()).SetValue(cilia, Placeholder(colour + " cilia"));
+		}
 		cilia.subJoints = new GameObject[10];
 		for (int i = 0; i < 10; i++)
 		{

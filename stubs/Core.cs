@@ -114,7 +114,6 @@ namespace UnityEngine
 		internal bool dontDestroyOnLoad;
 		internal readonly List<Component> components = new List<Component>();
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name, params Type[] components)
 		{
 			this.name = name;

@@ -34,15 +34,12 @@ namespace UnityEngine
 	public class Collision
 	{
 		public GameObject gameObject;
-		public Collider collider;
 	}
 
 	public struct RaycastHit
 	{
 		public Transform transform;
-		public Collider collider;
 		public Vector3 point;
-		public float distance;
 	}
 
 	public static class Physics
@@ -50,10 +47,10 @@ namespace UnityEngine
 		static readonly HashSet<(Collider, Collider)> ignored = new HashSet<(Collider, Collider)>();
 		static HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
 
-		public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore = true)
+		public static void IgnoreCollision(Collider collider1, Collider collider2)
 		{
-			if (ignore) { ignored.Add((collider1, collider2)); ignored.Add((collider2, collider1)); }
-			else { ignored.Remove((collider1, collider2)); ignored.Remove((collider2, collider1)); }
+			ignored.Add((collider1, collider2));
+			ignored.Add((collider2, collider1));
 		}
 
 		internal static void Reset()
@@ -112,8 +109,8 @@ namespace UnityEngine
 				}
 				else
 				{
-					a.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = b.gameObject, collider = b });
-					b.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = a.gameObject, collider = a });
+					a.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = b.gameObject });
+					b.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = a.gameObject });
 				}
 			}
 		}
@@ -132,7 +129,7 @@ namespace UnityEngine
 				float t = -b - MathF.Sqrt(disc);
 				if (t < 0 || t >= best) continue;
 				best = t;
-				hitInfo = new RaycastHit { transform = c.transform, collider = c, point = origin + d * t, distance = t };
+				hitInfo = new RaycastHit { transform = c.transform, point = origin + d * t };
 			}
 			return best < float.MaxValue;
 		}

@@ -29,7 +29,6 @@ namespace UnityEngine
 		int Index(int x, int y) => ((y % height + height) % height) * width + (x % width + width) % width;
 		public Color GetPixel(int x, int y) => pixels[Index(x, y)];
 		public void SetPixel(int x, int y, Color color) => pixels[Index(x, y)] = color;
-		public void Apply() { }
 	}
 
 	public class Material : Object
@@ -47,7 +46,6 @@ namespace UnityEngine
 		public void SetTexture(string name, Texture value) => properties[name] = value;
 		public Texture GetTexture(string name) => Get<Texture>(name);
 		public void SetTextureScale(string name, Vector2 value) => properties[name + "_ST.scale"] = value;
-		public Vector2 GetTextureScale(string name) => Get<Vector2>(name + "_ST.scale");
 		public void SetTextureOffset(string name, Vector2 value) => properties[name + "_ST.offset"] = value;
 		public Vector2 GetTextureOffset(string name) => Get<Vector2>(name + "_ST.offset");
 	}

@@ -11,6 +11,7 @@ public abstract class Scene : IDisposable
 
 	protected Scene()
 	{
+		PlayerPrefs.file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "stand-in-test-prefs.txt");
 		Engine.Reset();
 		UnityEngine.Random.InitState(7);
 		spore = Level.Spore();
