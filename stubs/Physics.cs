@@ -87,14 +87,18 @@ namespace UnityEngine
 					o.transform.rotation = Quaternion.Euler(body.angularVelocity * (dt * Mathf.Rad2Deg)) * o.transform.rotation;
 			}
 			List<SphereCollider> all = Colliders();
+			// Each collider's world sphere and body are worked out once, not once per pair.
+			Vector3[] centres = all.ConvertAll(c => c.worldCenter).ToArray();
+			float[] radii = all.ConvertAll(c => c.worldRadius).ToArray();
+			bool[] bodies = all.ConvertAll(c => HasBody(c.transform)).ToArray();
 			var now = new HashSet<(Collider, Collider)>();
 			var began = new List<(SphereCollider, SphereCollider)>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
 				{
 					SphereCollider a = all[i], b = all[j];
-					if (a.gameObject == b.gameObject || ignored.Contains((a, b)) || !(HasBody(a.transform) || HasBody(b.transform))) continue;
-					if (Vector3.Distance(a.worldCenter, b.worldCenter) >= a.worldRadius + b.worldRadius) continue;
+					if (a.gameObject == b.gameObject || ignored.Contains((a, b)) || !(bodies[i] || bodies[j])) continue;
+					if (Vector3.Distance(centres[i], centres[j]) >= radii[i] + radii[j]) continue;
 					now.Add((a, b));
 					if (!contacts.Contains((a, b))) began.Add((a, b));
 				}
