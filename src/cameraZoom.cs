@@ -17,7 +17,7 @@ public class cameraZoom : MonoBehaviour {
 	public float zoomSpeed = 0.5F;
 	// Use this for initialization
 	void Start () {
-	
+		newPos = transform.position;
 	}
 	
 	// Update is called once per frame
@@ -37,8 +37,6 @@ public class cameraZoom : MonoBehaviour {
 			// gives 20, raising the camera 10 at zoomSpeed 0.5.
 			deltaMagnitudeDiff = prevTouchDeltaMag - touchDeltaMag;
 
-			// newPos.y starts at 0 and persists between frames, so the first pinch clamps up to 30
-			// rather than starting from the camera's height.
 			newPos.y += deltaMagnitudeDiff * zoomSpeed;
 			newPos.y = Mathf.Clamp(newPos.y, 30, 50);
 

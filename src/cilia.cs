@@ -24,6 +24,7 @@ public class cilia : MonoBehaviour {
 		// Yaws the root joint to point away from the cell centre on the XZ plane. Atan2(x, z)
 		// gives 0° along +z.
 		joint0.transform.rotation = Quaternion.Euler(0, Mathf.Atan2 (x, y) * Mathf.Rad2Deg, 0);
+		lastAngle = Mathf.Atan2 (x, y) * Mathf.Rad2Deg;
 	}
 	
 	// Update is called once per frame
@@ -36,8 +37,8 @@ public class cilia : MonoBehaviour {
 
 		newAngle = Mathf.Atan2 (x, y) * Mathf.Rad2Deg;
 		// Torque is proportional to the frame's change in bearing around the cell, so the cilium
-		// swings against the cell's turning. lastAngle starts at 0.
-		joint1.GetComponent<Rigidbody>().AddTorque(new Vector3(0, -((newAngle-lastAngle)*100*Time.deltaTime),0));
+		// swings against the cell's turning.
+		joint1.GetComponent<Rigidbody>().AddTorque(new Vector3(0, -(Mathf.DeltaAngle(lastAngle, newAngle)*100*Time.deltaTime),0));
 
 		lastAngle = Mathf.Atan2 (x, y) * Mathf.Rad2Deg;
 

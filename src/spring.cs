@@ -26,10 +26,8 @@ public class spring : MonoBehaviour {
 	void Update () {
 		targetGoal = targetObj.transform.rotation.eulerAngles.y;
 		currentY = this.transform.rotation.eulerAngles.y;
-		// This spring follows the target's Y angle and is scaled down by weight. The Euler
-		// difference is not wrapped, so crossing from 359 to 0 pulls the object the long way
-		// round.
-		elasticity = (targetGoal - currentY)/weight;
+		// This spring follows the target's Y angle and is scaled down by weight.
+		elasticity = Mathf.DeltaAngle(currentY, targetGoal)/weight;
 		velocity += elasticity * stiffness;
 		// A damping of 0 keeps full velocity, and a damping of 1 wipes it out each frame.
 		velocity *= 1 - damping;

@@ -19,6 +19,7 @@ public class textureGet : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		startPos = this.transform.localPosition;
+		move = startPos;
 
 		// The parent picks one random start in the height map and hands each object the same
 		// column. Rows climb for indices 1 to 13 and step back down from index 14, so neighbours
@@ -58,9 +59,7 @@ public class textureGet : MonoBehaviour {
 		// never moves.
 		if (counter == frequency) {
 			x+=1;
-			// x can equal width for one sample before it wraps, so GetPixel is given an index one
-			// past the last column.
-			if (x > heightMap.width) {
+			if (x >= heightMap.width) {
 				x = 0;
 			}
 			counter = 0;

@@ -190,6 +190,13 @@ namespace UnityEngine
 		public static float Atan2(float y, float x) => MathF.Atan2(y, x);
 		public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp(t, 0, 1);
+		/// <summary>The shortest signed turn from current to target, in degrees: -180 to 180.</summary>
+		public static float DeltaAngle(float current, float target)
+		{
+			float d = (target - current) % 360;
+			if (d < 0) d += 360;
+			return d > 180 ? d - 360 : d;
+		}
 	}
 
 	public struct Color

@@ -304,13 +304,18 @@ public class LevelPlayTests : Scene
 		Assert.True(manager.ciliaList.All(c => c.GetComponent<cilia>().ciliaMesh.GetComponent<Renderer>().material == manager.black));
 
 		Vector3 out0 = one.joint0.transform.position - cell.transform.position;
-		Assert.Equal(Mathf.Atan2(out0.x, out0.z) * Mathf.Rad2Deg, Quaternion.Euler(0, one.joint0.transform.eulerAngles.y, 0).eulerAngles.y, 0);
+		float bearing = Mathf.Atan2(out0.x, out0.z) * Mathf.Rad2Deg;
+		Assert.Equal(bearing, Quaternion.Euler(0, one.joint0.transform.eulerAngles.y, 0).eulerAngles.y, 0);
 		Quaternion before = one.joint2.transform.rotation;
-		float spin = one.joint1.GetComponent<Rigidbody>().angularVelocity.y;
+		Assert.Equal(0, one.joint1.GetComponent<Rigidbody>().angularVelocity.y);
 		Frames(1);
 		Assert.Equal(before.eulerAngles, one.joint3.transform.rotation.eulerAngles);
-		Assert.Equal(spin, one.joint1.GetComponent<Rigidbody>().angularVelocity.y);
-		cell.transform.eulerAngles = new Vector3(0, 30, 0);
+		Assert.Equal(0, one.joint1.GetComponent<Rigidbody>().angularVelocity.y);
+		// The cell turns the cilium's bearing from 170 across 180 to -170: it swings against the turn.
+		cell.transform.eulerAngles = new Vector3(0, 170 - bearing, 0);
+		Frames(1);
+		float spin = one.joint1.GetComponent<Rigidbody>().angularVelocity.y;
+		cell.transform.eulerAngles = new Vector3(0, 190 - bearing, 0);
 		Frames(1);
 		Assert.True(one.joint1.GetComponent<Rigidbody>().angularVelocity.y < spin);
 	}
@@ -332,11 +337,16 @@ public class LevelPlayTests : Scene
 			t.speed = 1;
 			t.movementScale = 2;
 		}
+		var still = new GameObject("still joint", typeof(textureGet)).GetComponent<textureGet>();
+		still.transform.localPosition = new Vector3(0.5f, 0, 0.5f);
+		still.speed = 1;
 		Frames(1);
 		Assert.Equal((parent.x, parent.y + 1), (joints[2].x, joints[2].y));
 		Assert.Equal(parent.x, joints[1].x);
+		for (int i = 0; i < 5; i++, Frames(1)) Assert.InRange(parent.x, 0, map.width - 1);
 		Engine.Run(2);
 		Assert.Equal(new Vector3(1, 0, -1), joints[1].transform.localPosition);
+		Assert.Equal(new Vector3(0.5f, 0, 0.5f), still.transform.localPosition);
 	}
 
 	[Fact]
@@ -361,6 +371,13 @@ public class LevelPlayTests : Scene
 		Assert.Equal(6.3f, follower.transform.eulerAngles.y, 3);
 		Frames(120);
 		Assert.Equal(90, follower.transform.eulerAngles.y, 0);
+		// A target crossing 0 is followed the short way.
+		follower.transform.eulerAngles = new Vector3(0, 350, 0);
+		follower.targetObj.transform.eulerAngles = new Vector3(0, 10, 0);
+		Frames(1);
+		Assert.InRange(follower.transform.eulerAngles.y, 350.5f, 360);
+		Frames(120);
+		Assert.Equal(10, follower.transform.eulerAngles.y, 0);
 	}
 
 	[Fact]

@@ -58,8 +58,6 @@ public class MenuTests : Scene
 		Touch Finger(float x, float dx) => new Touch { position = new Vector2(x, 300), deltaPosition = new Vector2(dx, 0) };
 		Input.touches = new[] { Finger(400, 0), Finger(600, -10) };
 		Frames(1);
-		Assert.Equal(30, camera.position.y);
-		Frames(3);
 		Assert.Equal(45, camera.position.y);
 		Frames(3);
 		Assert.Equal(50, camera.position.y);
