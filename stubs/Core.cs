@@ -158,9 +158,10 @@ namespace UnityEngine
 		public static GameObject[] FindGameObjectsWithTag(string tag) =>
 			Engine.objects.FindAll(o => o.tag == tag && o.live).ToArray();
 
-		/// <summary>Calls the named method on every script of this object, as Unity's SendMessage does.</summary>
+		/// <summary>Calls the named method on every script of this object, as Unity's SendMessage does; an inactive object gets none.</summary>
 		public void SendMessage(string methodName, object value = null)
 		{
+			if (!activeInHierarchy) return;
 			foreach (Component c in components.ToArray())
 				if (c is MonoBehaviour) Engine.Call(c, methodName, value);
 		}
