@@ -6,7 +6,7 @@ Level.Camera();
 GameObject spore = Level.Spore();
 GameObject player = Level.Cell("White", new Vector3(-8, 0, 0), spore);
 GameObject[] cells = { player, Level.Cell("Grey", new Vector3(4, 0, 0), spore), Level.Cell("Green", new Vector3(14, 0, 0), spore) };
-winLevel outcome = Level.Outcome("level1");
+winLevel outcome = Level.Outcome("level2");
 
 Engine.Step(1 / 60f);
 // The player aims the White cell at the Grey one.
@@ -26,4 +26,4 @@ for (int frame = 1; frame <= 120 * 60 && !outcome.winStuff.activeSelf && !outcom
 	}
 }
 string result = outcome.winStuff.activeSelf ? "won" : outcome.loseStuff.activeSelf ? "lost" : "undecided after two minutes";
-System.Console.WriteLine($"Level {result} at {Time.time:F1} s; PlayerPrefs level1 = {PlayerPrefs.GetInt("level1")}");
+System.Console.WriteLine($"Level {result} at {Time.time:F1} s; PlayerPrefs level2 = {PlayerPrefs.GetInt("level2")}");
