@@ -58,6 +58,7 @@ public class autoRotate : MonoBehaviour {
 			{
 				spores.Remove(otherSpores[a]);
 			}
+			otherSpores.Clear();
 
 			for(int a=0; a<spores.Count; a++)
 			{

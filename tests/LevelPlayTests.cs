@@ -243,6 +243,17 @@ public class LevelPlayTests : Scene
 		Assert.True(grey.GetComponent<Fire>().fireOn);
 		Frames(20);
 		Assert.False(grey.GetComponent<Fire>().fireOn);
+
+		// A spore that passed by and was dropped counts again when it comes back at the cell.
+		GameObject pass = Shoot("Green", new Vector3(-3, 0, 0.95f), new Vector3(3, 0, 0.95f));
+		Frames(22);
+		Assert.True(grey.GetComponent<Fire>().fireOn);
+		Frames(40);
+		Assert.False(grey.GetComponent<Fire>().fireOn);
+		pass.transform.rotation = Quaternion.LookRotation(new Vector3(-1, 0, 0));
+		pass.GetComponent<Rigidbody>().velocity = new Vector3(-6, 0, 0);
+		Frames(24);
+		Assert.True(grey.GetComponent<Fire>().fireOn);
 	}
 
 	[Fact]
