@@ -45,7 +45,10 @@ public class boostCell : MonoBehaviour {
 		gameObject.GetComponent<Fire>().fireRate = gameObject.GetComponent<Fire>().fireRate / 4;
 		gameObject.GetComponent<Fire>().fireSpeed = gameObject.GetComponent<Fire>().fireSpeed + 50;
 		hitCounter = 0;
-		startPosition = centerJoint.transform.position;
+		if(vibrate == false)
+		{
+			startPosition = centerJoint.transform.position;
+		}
 		vibrate = true;
 		if(PlayerPrefs.GetInt("sound") == 1)
 		{
@@ -58,6 +61,7 @@ public class boostCell : MonoBehaviour {
 	{
 		vibrate = false;
 		centerJoint.transform.position = startPosition;
+		centerJoint2.transform.position = startPosition;
 		gameObject.GetComponent<Fire>().fireRate = gameObject.GetComponent<Fire>().fireRate * 4;
 		gameObject.GetComponent<Fire>().fireSpeed = gameObject.GetComponent<Fire>().fireSpeed - 50;
 	}

@@ -15,6 +15,7 @@ public class colorChange : MonoBehaviour {
 		// Replaces the renderer's material with a fresh one built from the shader, so opacity
 		// changes affect only this object.
 		mat =new Material((colorChangeShader));
+		Destroy(rend.material);
 		rend.material = mat;
 
 		if (tag == "White") {
@@ -33,5 +34,9 @@ public class colorChange : MonoBehaviour {
 		transform.localScale *= 1.005f;
 		transparency -= 0.005f;
 		rend.material.SetFloat ("_Opacity", transparency);
+	}
+
+	void OnDestroy () {
+		Destroy (mat);
 	}
 }

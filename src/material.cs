@@ -52,6 +52,7 @@ public class material : MonoBehaviour {
         // Each cell gets its own new material, so later Set calls on one cell never show on
         // another cell.
         mat = new Material(cellShader);
+        Destroy(rend.material);
         rend.material = mat;
 
         // Starts with no outline. The glow appears only when a ChangeTo method sets a width.
@@ -193,6 +194,10 @@ public class material : MonoBehaviour {
         {
             rend.material.SetFloat("_OutlineWidth", Mathf.Lerp(rend.material.GetFloat("_OutlineWidth"), 0, Time.deltaTime));
         }
+    }
+
+	void OnDestroy () {
+        Destroy(mat);
     }
 
     /// <summary>
