@@ -87,8 +87,8 @@ public class autoRotate : MonoBehaviour {
 				// Any spore target turns firing back on, including for grey cells.
 				GetComponent<Fire>().fireOn = true;
 
-				var targetRotation = targetObject.transform.position - transform.position;
-				var targetRot = Quaternion.LookRotation(targetRotation);
+				var relativePos = targetObject.transform.position - transform.position;
+				var targetRot = Quaternion.LookRotation(relativePos);
 
 				current = transform.localRotation;
 				// Slerp moves a fraction of the remaining angle each frame, easing in. A t of 1 or
@@ -131,8 +131,8 @@ public class autoRotate : MonoBehaviour {
 
 					if(targetObject != null)
 					{
-						var targetRotation = targetObject.transform.position - transform.position;
-						var targetRot = Quaternion.LookRotation(targetRotation);
+						var relativePos = targetObject.transform.position - transform.position;
+						var targetRot = Quaternion.LookRotation(relativePos);
 					
 						current = transform.localRotation;
 						transform.localRotation = Quaternion.Slerp(current, targetRot, GetComponent<rotation>().rotationSpeed * Time.deltaTime);
@@ -161,8 +161,8 @@ public class autoRotate : MonoBehaviour {
 
 						if(targetObject != null)
 						{
-							var targetRotation = targetObject.transform.position - transform.position;
-							var targetRot = Quaternion.LookRotation(targetRotation);
+							var relativePos = targetObject.transform.position - transform.position;
+							var targetRot = Quaternion.LookRotation(relativePos);
 							
 							current = transform.localRotation;
 							transform.localRotation = Quaternion.Slerp(current, targetRot, GetComponent<rotation>().rotationSpeed * Time.deltaTime);

@@ -6,13 +6,13 @@ public class initiate : MonoBehaviour {
 
 	public bool menu;
 	public List<GameObject> newTowersList = new List<GameObject>();
-	Collider[] c;
+	Collider[] colliders;
 
 	// Use this for initialization
 	void Start () {
 		
 		if (!menu) {
-			c = GetComponents<SphereCollider> ();
+			colliders = GetComponents<SphereCollider> ();
 
 
 			//turn off our rotation script
@@ -24,14 +24,14 @@ public class initiate : MonoBehaviour {
 
 		
 		//find all the towers
-		var index1 = GameObject.FindGameObjectsWithTag ("White");
-		var index2 = GameObject.FindGameObjectsWithTag("Grey");
-		var index3 = GameObject.FindGameObjectsWithTag("Green");
-		var index4 = GameObject.FindGameObjectsWithTag("Orange");
-		var index5 = GameObject.FindGameObjectsWithTag("Yellow");
-		var index6 = GameObject.FindGameObjectsWithTag("Black");
+		var white = GameObject.FindGameObjectsWithTag ("White");
+		var grey = GameObject.FindGameObjectsWithTag("Grey");
+		var green = GameObject.FindGameObjectsWithTag("Green");
+		var orange = GameObject.FindGameObjectsWithTag("Orange");
+		var yellow = GameObject.FindGameObjectsWithTag("Yellow");
+		var black = GameObject.FindGameObjectsWithTag("Black");
 		// Combines towers of all six color tags into one list for autoRotate.
-		var allTowers = index1.Concat(index2).Concat (index3).Concat (index4).Concat (index5).Concat(index6).ToArray();
+		var allTowers = white.Concat(grey).Concat (green).Concat (orange).Concat (yellow).Concat(black).ToArray();
 		gameObject.GetComponent<autoRotate> ().towers = allTowers.ToList ();
 
 		
@@ -42,13 +42,13 @@ public class initiate : MonoBehaviour {
 			{
 
 				
-				Vector3 tempVector = gameObject.GetComponent<autoRotate> ().towers [i].transform.position - transform.position;
+				Vector3 relativePos = gameObject.GetComponent<autoRotate> ().towers [i].transform.position - transform.position;
 				RaycastHit hit;
 
 				// A ray that hits something other than the target tower means line of sight is
 				// blocked; those towers are collected and removed afterwards, not during the loop,
 				// so indices stay valid.
-				if (Physics.Raycast (transform.position, tempVector, out hit)) {
+				if (Physics.Raycast (transform.position, relativePos, out hit)) {
 
 					if (hit.transform == gameObject.GetComponent<autoRotate> ().towers [i].transform) {
 						
@@ -81,8 +81,8 @@ public class initiate : MonoBehaviour {
 	public void TurnOffTriggerCollider()
 	{
 			// Only trigger sphere colliders are toggled; solid ones keep their state. Requires
-			// Start to have filled c, so menu objects must not call this.
-			foreach (SphereCollider item in c) {
+			// Start to have filled colliders, so menu objects must not call this.
+			foreach (SphereCollider item in colliders) {
 			if (item.isTrigger) {
 				item.enabled = false;
 			}
@@ -92,7 +92,7 @@ public class initiate : MonoBehaviour {
 
 	public void TurnOnTriggerCollider()
 	{
-	foreach (SphereCollider item in c) {
+	foreach (SphereCollider item in colliders) {
 			if (item.isTrigger) {
 				item.enabled = true;
 			item.radius = 0.3f;
