@@ -7,7 +7,7 @@ public class clickMe_level : MonoBehaviour {
 	void OnMouseUp()
 	{
 		// Only levels whose PlayerPrefs value is 1 can be opened.
-		if (PlayerPrefs.GetInt (level.ToString()) == 1) {
+		if (PlayerPrefs.GetInt (level) == 1) {
 			Invoke("ChangeLevel",0f);
 		}
 	}

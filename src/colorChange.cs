@@ -14,7 +14,7 @@ public class colorChange : MonoBehaviour {
 		rend.material.shader = colorChangeShader;
 		// Replaces the renderer's material with a fresh one built from the shader, so opacity
 		// changes affect only this object.
-		mat =new Material((colorChangeShader));
+		mat = new Material(colorChangeShader);
 		Destroy(rend.material);
 		rend.material = mat;
 

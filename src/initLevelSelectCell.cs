@@ -6,7 +6,7 @@ public class initLevelSelectCell : MonoBehaviour {
 	void Start () {
 		// A level that has been won shows as a fully white cell on the select screen, with
 		// strength 7 and every other colour at 0.
-		if (PlayerPrefs.GetInt (level.ToString ()) == 1) {
+		if (PlayerPrefs.GetInt (level) == 1) {
 			this.tag = "White";
 			this.gameObject.GetComponent<material>().ChangeToWhite();
 			this.gameObject.GetComponent<strengthManager>().white = 7;

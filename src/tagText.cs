@@ -9,6 +9,6 @@ public class tagText : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// The text is refreshed every frame, so it always shows the parent's current tag.
-		this.gameObject.GetComponent<TextMesh> ().text = parent.tag.ToString ();
+		this.gameObject.GetComponent<TextMesh> ().text = parent.tag;
 	}
 }

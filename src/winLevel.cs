@@ -67,6 +67,6 @@ public class winLevel : MonoBehaviour {
 	void UnlockLevel() {
 		// The level name is used as the PlayerPrefs key, and a value of 1 marks it unlocked for
 		// level select.
-		PlayerPrefs.SetInt (level.ToString(), 1);
+		PlayerPrefs.SetInt (level, 1);
 	}
 }
